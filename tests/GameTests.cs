@@ -85,6 +85,10 @@ public class GameTests {
 		Program.Move("wait 1");
 		Assert.Equal(0, Find("person").eulerAngles.y);
 		Assert.True(GameObject.Find("person").GetComponent<bigboy>().here);
+
+		Program.Move("wait 60");
+		GameObject.Find("cage").SendMessage("OnTriggerEnter", GameObject.Find("person").GetComponent<Collider>());
+		Assert.Single(Regex.Matches(output.ToString(), "sound: parent1"));
 	}
 
 	[Fact]
