@@ -14,7 +14,7 @@ public class Object {
 
 	// A copy of the original's GameObject, with copies of its scripts, put into the scene.
 	public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-		GameObject source = original as GameObject ?? ((Component)original).gameObject;
+		GameObject source = ((Component)original).gameObject;
 		GameObject copy = new GameObject(source.name + "(Clone)");
 		copy.transform.position = position;
 		copy.transform.eulerAngles = rotation.eulerAngles;
@@ -25,7 +25,6 @@ public class Object {
 			clone.gameObject = copy;
 			copy.components.Add(clone);
 		}
-		if (original is GameObject) return copy;
 		return copy.components.Find(part => part.GetType() == original.GetType());
 	}
 }
