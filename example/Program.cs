@@ -61,9 +61,9 @@ public static class Program {
 		string[] word = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		switch (word[0]) {
 		case "spray":
-			GameObject target = GameObject.Find(word[1]);
+			GameObject target = GameObject.Find(word[1]), spray = GameObject.Find("spray");
 			for (int i = 0; target != null && i < int.Parse(word[2]); i++)
-				GameObject.Find("spray").SendMessage("OnParticleCollision", target);
+				spray.SendMessage("OnParticleCollision", target);
 			Frame();
 			break;
 		case "wait":
