@@ -31,6 +31,7 @@ public Transform parent7;
 public Transform player;
 public Transform newButton;
 public Transform endsounds;
+Transform myObject;
 public static int whichPerson = 10;
 
 public void Update(){
@@ -46,9 +47,10 @@ public void Update(){
        if(!endsounds.audio.isPlaying && !parent1.audio.isPlaying && !parent2.audio.isPlaying && !parent3.audio.isPlaying && !parent4.audio.isPlaying && !parent5.audio.isPlaying && !parent6.audio.isPlaying && !parent7.audio.isPlaying){
        endsounds.audio.Play();
         }
-         Transform myObject;
-         // This runs on every frame once everyone is caged.
+         // The button is made once, on the first frame that everyone is caged.
+         if(myObject == null){
          myObject = (Transform)Instantiate(newButton, transform.position, transform.rotation);
+         }
 }
 }
 public void OnTriggerEnter (Collider other) {

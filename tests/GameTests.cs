@@ -120,6 +120,7 @@ public class GameTests {
 		Assert.DoesNotContain("sound: endsound", output.ToString());
 		Program.Move("wait 60");
 		Assert.Contains("sound: endsound", output.ToString());
+		Assert.Single(GameObject.scene, thing => thing.name == "endbutton(Clone)");
 	}
 
 	[Fact]
