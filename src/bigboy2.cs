@@ -15,7 +15,7 @@ public class bigboy2 : MonoBehaviour {
 		// Scale above 6 on x is the trigger; the move runs each frame until this character's
 		// arrival flag is set.
 		if (theboy.transform.localScale.x > 6 && !entercage.person2arrivedcage){
-			entercage.whichPerson = 1;
+			entercage.whichPerson = 2;
 			
 		// The per-frame step is not scaled by deltaTime, so the approach speed depends on frame
 		// rate.

@@ -15,7 +15,7 @@ public class bigboy3 : MonoBehaviour {
 		// Scale above 6 on x is the trigger; the move runs each frame until this character's
 		// arrival flag is set.
 		if (theboy.transform.localScale.x > 6 && !entercage.person3arrivedcage){
-			entercage.whichPerson = 1;
+			entercage.whichPerson = 3;
 			
 		// The per-frame step is not scaled by deltaTime, so the approach speed depends on frame
 		// rate.

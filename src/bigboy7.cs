@@ -13,7 +13,7 @@ public void Update(){
     // The pull starts only once the person's x scale passes 6. Growth from particles stops just
     // above 6.1, so this threshold can be reached.
     if(theboy.transform.localScale.x > 6 && entercage.person7arrivedcage == false){ // checks if the person is big enough
-    entercage.whichPerson = 1;
+    entercage.whichPerson = 7;
         // Each axis moves one step toward the cage. It stops once it is within plus or minus its
         // own step of the destination, so it does not overshoot back and forth.
         if(theboy.transform.position.y > destination.transform.position.y+yv){

@@ -70,6 +70,11 @@ public class GameTests {
 		Assert.True(Distance("person") - middle < middle - before && middle < before);
 		Assert.Contains("sound: pullingsound", output.ToString());
 		Assert.Equal(6, Distance("person1"), 3);
+
+		for (int i = 2; i < 8; i++) {
+			Program.Move("spray person" + i + " 510");
+			Assert.Equal(i, entercage.whichPerson);
+		}
 	}
 
 	[Fact]
