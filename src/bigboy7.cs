@@ -17,34 +17,22 @@ public void Update(){
         // Each axis moves one step toward the cage. It stops once it is within plus or minus its
         // own step of the destination, so it does not overshoot back and forth.
         if(theboy.transform.position.y > destination.transform.position.y+yv){
-            Vector3 position = theboy.transform.position;
-            position.y = theboy.transform.position.y-yv;
-            theboy.transform.position = position;
+            theboy.transform.position -= new Vector3(0, yv, 0);
         } 
         else if(theboy.transform.position.y < destination.transform.position.y-yv){
-        Vector3 position = theboy.transform.position;
-        position.y = theboy.transform.position.y+yv;
-        theboy.transform.position = position;
+        theboy.transform.position += new Vector3(0, yv, 0);
         }
         if(theboy.transform.position.x > destination.transform.position.x+xv){
-            Vector3 position = theboy.transform.position;
-            position.x = theboy.transform.position.x-xv;
-            theboy.transform.position = position;
+            theboy.transform.position -= new Vector3(xv, 0, 0);
         }
         else if(theboy.transform.position.x < destination.transform.position.x-xv){
-        Vector3 position = theboy.transform.position;
-        position.x = theboy.transform.position.x+xv;
-        theboy.transform.position = position;
+        theboy.transform.position += new Vector3(xv, 0, 0);
         }
         if(theboy.transform.position.z > destination.transform.position.z+zv){
-            Vector3 position = theboy.transform.position;
-            position.z = theboy.transform.position.z-zv;
-            theboy.transform.position = position;
+            theboy.transform.position -= new Vector3(0, 0, zv);
         } 
         else if(theboy.transform.position.z < destination.transform.position.z-zv){
-        Vector3 position = theboy.transform.position;
-        position.z = theboy.transform.position.z+zv;
-        theboy.transform.position = position;
+        theboy.transform.position += new Vector3(0, 0, zv);
         }
         // The steps grow every frame, so the pull speeds up. The steps are then applied per frame,
         // not per second. At a steady frame rate, yv grows from 0.01 to about 2.01 after one
