@@ -23,15 +23,7 @@ if(person){
     // Each particle collision message adds 0.01 to every axis while x is below 6.1. Starting from
     // 1, about 510 hits take x past 6, the pull threshold in bigboy7.
     if(person.transform.localScale.x < 6.1f){
-        Vector3 scale = person.transform.localScale;
-        scale.x = person.transform.localScale.x+ 0.01f;
-        person.transform.localScale = scale;
-        scale = person.transform.localScale;
-        scale.y = person.transform.localScale.y+ 0.01f;
-        person.transform.localScale = scale;
-        scale = person.transform.localScale;
-        scale.z = person.transform.localScale.z+ 0.01f;
-        person.transform.localScale = scale;
+        person.transform.localScale += new Vector3(0.01f, 0.01f, 0.01f);
    // The spray sound starts only when it is silent, so repeated hits do not restart it.
    if(!this.audio.isPlaying){
       this.audio.Play();
