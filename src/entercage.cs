@@ -3,7 +3,7 @@ using UnityEngine;
 public class entercage : MonoBehaviour {
 /// <summary>
 /// These flags are static, so they keep their values across scene loads. They are shared by every
-/// entercage instance and read by bigboy7.
+/// entercage instance and read by the bigboy scripts.
 /// </summary>
 public static bool personarrivedcage = false;
 public static bool person1arrivedcage = false;

@@ -21,7 +21,7 @@ other.gameObject == nextPerson6.gameObject||other.gameObject == nextPerson7.game
 person = other.gameObject;
 if(person){
     // Each particle collision message adds 0.01 to every axis while x is below 6.1. Starting from
-    // 1, about 510 hits take x past 6, the pull threshold in bigboy7.
+    // 1, about 500 hits take x past 6, the pull threshold in the bigboy scripts.
     if(person.transform.localScale.x < 6.1f){
         person.transform.localScale += new Vector3(0.01f, 0.01f, 0.01f);
    // The spray sound starts only when it is silent, so repeated hits do not restart it.
