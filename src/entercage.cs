@@ -31,7 +31,7 @@ public Transform parent7;
 public Transform player;
 public Transform newButton;
 public Transform endsounds;
-Transform myObject;
+Transform endButton;
 public static int whichPerson = 10;
 
 public void Update(){
@@ -48,8 +48,8 @@ public void Update(){
        endsounds.audio.Play();
         }
          // The button is made once, on the first frame that everyone is caged.
-         if(myObject == null){
-         myObject = (Transform)Instantiate(newButton, transform.position, transform.rotation);
+         if(endButton == null){
+         endButton = (Transform)Instantiate(newButton, transform.position, transform.rotation);
          }
 }
 }
